@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class ProcessBackKey : MonoBehaviour {
+	//to use editor initialized prefab
+
+	public int backLevelNo;
+	public bool processBackKey = true;
+	
+	void LateUpdate () {
+		// On Android the back button arrives as the escape key.
+		if (Input.GetKeyDown("escape")) {
+			Levels.SelectLevel(backLevelNo);
+		}
+	}
+}
