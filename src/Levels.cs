@@ -1,7 +1,6 @@
 using UnityEngine;
 
 
-using UnityEngine.UI;
 
 public static class Levels
 {

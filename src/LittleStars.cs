@@ -33,6 +33,7 @@ public class LittleStars : MonoBehaviour
 	public void DisplayStars(string cardSetId)
 	{
 		this.cardSetId = cardSetId;
+		DisplayStars();
 	}
 
 	// Called if displayed data are changed

@@ -59,8 +59,8 @@ public partial class StudyCards
 		List<StudyCardInfo> list = new List<StudyCardInfo>();
 
 		// The animals card is skipped inside the full animals app and when the current app ID is
-		// Unknown. In the full build the full animals card is shown; otherwise the free one is.
-		if(AppInfo.Id != AppInfo.ID.LearnAnimalsEx && AppInfo.Id != AppInfo.ID.Unknown)
+		// NOT_DEFINED. In the full build the full animals card is shown; otherwise the free one is.
+		if(AppInfo.Id != AppInfo.ID.LearnAnimalsEx && AppInfo.Id != AppInfo.ID.NOT_DEFINED)
 		{
 			if(AppInfo.IsFullVersion)
 			{
