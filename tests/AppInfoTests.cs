@@ -7,6 +7,18 @@ public class AppInfoTests : EngineTest
 {
 	const string Referrer = "&referrer=utm_source%3DAndroid-LearnAnimals-Full-EN";
 
+	public AppInfoTests()
+	{
+		AppInfo.IsDebugMode = false;
+		AppInfo.IsProfilerOn = false;
+		AppSettings.IsPurchased = false;
+	}
+
+	static ProfilerOnOffClick5Times ProfilerSwitch(GameObject target)
+	{
+		return Build("fps", go => go.AddComponent<ProfilerOnOffClick5Times>().GameObjectsToOnOff = new[] { target }).GetComponent<ProfilerOnOffClick5Times>();
+	}
+
 	[Fact]
 	public void CatalogueNamesTheRunningAppAndLinksFreeAppsToTheirFullVersions()
 	{
@@ -60,12 +72,8 @@ public class AppInfoTests : EngineTest
 		AppInfo learnToRead = AppInfo.Get(AppInfo.ID.LearnToRead);
 		Assert.True(learnToRead.isInAppPurchaseSupported);
 		Assert.False(learnToRead.isFullVersion);
-		try
-		{
-			AppSettings.IsPurchased = true;
-			Assert.True(learnToRead.isFullVersion);
-		}
-		finally { AppSettings.IsPurchased = false; }
+		AppSettings.IsPurchased = true;
+		Assert.True(learnToRead.isFullVersion);
 	}
 
 	[Fact]
@@ -129,49 +137,31 @@ public class AppInfoTests : EngineTest
 	public void FiveClicksWithinTheWindowToggleTheProfilerObjectsInDebugMode()
 	{
 		GameObject target = new GameObject("profiler");
-		ProfilerOnOffClick5Times switcher = Build("fps", go => go.AddComponent<ProfilerOnOffClick5Times>().GameObjectsToOnOff = new[] { target })
-			.GetComponent<ProfilerOnOffClick5Times>();
-		try
-		{
-			EngineHost.RunFrame(0.02f);
-			Assert.False(target.activeSelf);
-			for (int i = 0; i < 5; i++) switcher.OnPointerClick(new PointerEventData());
-			Assert.False(target.activeSelf);	// not in debug mode
+		ProfilerOnOffClick5Times switcher = ProfilerSwitch(target);
+		EngineHost.RunFrame(0.02f);
+		Assert.False(target.activeSelf);
+		for (int i = 0; i < 5; i++) switcher.OnPointerClick(new PointerEventData());
+		Assert.False(target.activeSelf);	// not in debug mode
 
-			AppInfo.IsProfilerOn = false;
-			AppInfo.IsDebugMode = true;
-			for (int i = 0; i < 5; i++) switcher.OnPointerClick(new PointerEventData());
-			Assert.True(target.activeSelf);
-		}
-		finally
-		{
-			AppInfo.IsDebugMode = false;
-			AppInfo.IsProfilerOn = false;
-		}
+		AppInfo.IsProfilerOn = false;
+		AppInfo.IsDebugMode = true;
+		for (int i = 0; i < 5; i++) switcher.OnPointerClick(new PointerEventData());
+		Assert.True(target.activeSelf);
 	}
 
 	[Fact]
 	public void ALateClickRestartsTheCount()
 	{
 		GameObject target = new GameObject("profiler");
-		ProfilerOnOffClick5Times switcher = Build("fps", go => go.AddComponent<ProfilerOnOffClick5Times>().GameObjectsToOnOff = new[] { target })
-			.GetComponent<ProfilerOnOffClick5Times>();
+		ProfilerOnOffClick5Times switcher = ProfilerSwitch(target);
 		AppInfo.IsDebugMode = true;
-		try
-		{
-			for (int i = 0; i < 4; i++) switcher.OnPointerClick(null);
-			Frames(6f, 1f);
-			switcher.OnPointerClick(null);	// late: the count restarts and this one is not counted
-			for (int i = 0; i < 4; i++) switcher.OnPointerClick(null);
-			Assert.False(AppInfo.IsProfilerOn);
-			switcher.OnPointerClick(null);
-			Assert.True(target.activeSelf);
-		}
-		finally
-		{
-			AppInfo.IsDebugMode = false;
-			AppInfo.IsProfilerOn = false;
-		}
+		for (int i = 0; i < 4; i++) switcher.OnPointerClick(null);
+		Frames(6f, 1f);
+		switcher.OnPointerClick(null);	// late: the count restarts and this one is not counted
+		for (int i = 0; i < 4; i++) switcher.OnPointerClick(null);
+		Assert.False(AppInfo.IsProfilerOn);
+		switcher.OnPointerClick(null);
+		Assert.True(target.activeSelf);
 	}
 
 	[Fact]
