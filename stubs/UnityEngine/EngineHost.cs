@@ -155,8 +155,7 @@ namespace UnityEngine
 			c.atEndOfFrame = wait is WaitForEndOfFrame;
 			c.resumeFrame = frameCount + (c.atEndOfFrame && inFrame && !atEndOfFrame ? 0 : 1);
 			c.resumeTime = seconds != null ? Time.time + seconds.seconds : 0;
-			coroutines.Add(c);
-			StopCoroutinesOfInactive();
+			if (c.owner && c.owner.gameObject.activeInHierarchy) coroutines.Add(c);
 		}
 	}
 }
