@@ -355,14 +355,11 @@ public class AppInfo
         }
     }
 
-    /// <summary>
-    /// Unlike the other static accessors this skips CheckAppInfo, so it throws a
-    /// NullReferenceException if nothing has called CheckAppInfo yet.
-    /// </summary>
     public static string AppPurchaseURL
     {
         get
         {
+            CheckAppInfo();
             return currentAppInfo.appPurchaseURL;
         }
     }

@@ -230,7 +230,7 @@ public class MyButton : MonoBehaviour
 			{
 				if (instantLongClickEvent)
 				{
-					Send(true);
+					if (isPressed) Send(true);
 				}
 				else
 				{

@@ -25,7 +25,7 @@ public class ScrollerFrameResize : MonoBehaviour {
 	void LateUpdate() {
 		// Keeps the width factor 1 - 2*margineX within 0..1; e.g. 0.1 on a 1080 px screen gives
 		// scale x 864.
-		margineX = Mathf.Clamp (margineX, 0f, 1f);
+		margineX = Mathf.Clamp (margineX, 0f, 0.5f);
 		if (IsScreenResolutionChanged() && target) {
 			target.localScale = new Vector3(Screen.width * (1.0f - margineX * 2), target.localScale.y, target.localScale.z);
 			Debug.Log ("Reize:" + target.localScale);

@@ -44,11 +44,12 @@ public class AppInfoTests : EngineTest
 	[Fact]
 	public void StoreLinksCarryTheReferrerAndAFreeAppIsBoughtAsItsFullVersion()
 	{
-		AppInfo.CheckAppInfo();
+		// A fresh start: the purchase link is the first AppInfo call.
+		typeof(AppInfo).GetField("currentAppInfo", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+		Assert.Equal("market://details?id=net.torvotor.LearnAnimalsEx" + Referrer, AppInfo.AppPurchaseURL);
 		Assert.Equal("http://play.google.com/store/apps/details?id=x.y" + Referrer, AppInfo.GetAndroidMarketLink("x.y", true));
 		Assert.Equal("market://details?id=net.torvotor.VegeFruits" + Referrer, AppInfo.Get(AppInfo.ID.VegeFruits).appDownloadURL);
 		Assert.Equal("market://details?id=net.torvotor.Nature" + Referrer, AppInfo.Get(AppInfo.ID.VegeFruits).appPurchaseURL);
-		Assert.Equal("market://details?id=net.torvotor.LearnAnimalsEx" + Referrer, AppInfo.AppPurchaseURL);
 		Assert.Equal("market://details?id=net.torvotor.LearnAnimalsEx" + Referrer, AppInfo.AppRateURL);
 		Assert.Equal("https://play.google.com/store/apps/developer?id=TORVOTOR", AppInfo.AllAppsUrl);
 		Assert.Equal("&referrer=utm_source%3Dmenu%26utm_campaign%3Dmore+apps", GA.GetGooglePlayParamString("menu", "more apps"));

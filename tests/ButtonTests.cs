@@ -81,6 +81,15 @@ public class ButtonTests : EngineTest
 		Assert.Equal(new Vector3(120, 0, 0), hint.transform.localPosition);
 		Frames(2f);
 		Assert.False(hint.gameObject.activeSelf);
+
+		receiver.got.Clear();
+		button.instantLongClickEvent = true;
+		button.gameObject.SendMessage("OnPress", true);
+		Assert.Equal(new[] { "OnLong:button" }, receiver.got);
+		button.gameObject.SendMessage("OnPress", false);
+		button.gameObject.SendMessage("OnClick");
+		Frames(3f);
+		Assert.Equal(new[] { "OnLong:button" }, receiver.got);
 	}
 
 	[Fact]

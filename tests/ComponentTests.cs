@@ -127,12 +127,16 @@ public class ComponentTests : EngineTest
 	public void ScrollerTakesTheScreenWidthLessItsMarginsOnAResolutionChange()
 	{
 		GameObject target = new GameObject("frame");
-		Build("scroller", go => { ScrollerFrameResize s = go.AddComponent<ScrollerFrameResize>(); s.target = target.transform; s.margineX = 0.1f; });
+		GameObject scroller = Build("scroller", go => { ScrollerFrameResize s = go.AddComponent<ScrollerFrameResize>(); s.target = target.transform; s.margineX = 0.1f; });
 		EngineHost.RunFrame(0.02f);
 		Assert.Equal(800f, target.transform.localScale.x, 3);
 		Screen.SetResolution(500, 800, true);
 		EngineHost.RunFrame(0.02f);
 		Assert.Equal(400f, target.transform.localScale.x, 3);
+		scroller.GetComponent<ScrollerFrameResize>().margineX = 0.7f;
+		Screen.SetResolution(1280, 800, true);
+		EngineHost.RunFrame(0.02f);
+		Assert.Equal(0f, target.transform.localScale.x, 3);
 	}
 
 	[Fact]
