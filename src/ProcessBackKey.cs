@@ -8,7 +8,7 @@ public class ProcessBackKey : MonoBehaviour {
 	
 	void LateUpdate () {
 		// On Android the back button arrives as the escape key.
-		if (Input.GetKeyDown("escape")) {
+		if (processBackKey && Input.GetKeyDown("escape")) {
 			Levels.SelectLevel(backLevelNo);
 		}
 	}

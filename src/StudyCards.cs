@@ -243,7 +243,7 @@ public partial class StudyCards
 		{
 			list.Add(new StudyCardInfo
 			{
-				name = "APPNAME:SaveAnimals",
+				name = "APPNAME:LearnToRead",
 				resName = "zLearnToRead",
 				imageCopyright = new CopyrightInfo(),
 				demoCardInfo = new DemoCardInfo()

@@ -170,6 +170,7 @@ public class AppInfoTests : EngineTest
 	{
 		Assert.Equal(new[] { "zHuman", "zNature", "zPuzzlesForKids", "zLearnToRead" }, StudyCards.GetAdvertCards().Select(c => c.resName));
 		Assert.Equal(AppInfo.ID.HumanWorld, StudyCards.GetAdvertCards()[0].demoCardInfo.demoAppId);
+		Assert.Equal("APPNAME:LearnToRead", StudyCards.GetAdvertCards()[3].name);
 
 		Language.SwitchLanguage(LanguageCode.UK);
 		Assert.Equal(new[] { "zHuman", "zNature", "zPuzzlesForKids", "zSaveAnimals", "zLearnToRead" }, StudyCards.GetAdvertCards().Select(c => c.resName));

@@ -52,6 +52,11 @@ public class SceneTests : EngineTest
 		EngineHost.PressKey("escape");
 		EngineHost.RunFrame(0.02f);
 		Assert.Equal(Levels.Settings, Scene);
+
+		Build("kept", go => { ProcessBackKey k = go.AddComponent<ProcessBackKey>(); k.backLevelNo = Levels.MainMenu; k.processBackKey = false; });
+		EngineHost.PressKey("escape");
+		Frames(0.1f, 0.02f);
+		Assert.Equal(Levels.Settings, Scene);
 	}
 
 	[Fact]
