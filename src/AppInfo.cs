@@ -441,9 +441,9 @@ public class AppInfo
     {
         try
         {
-            AndroidJavaClass class1 = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject o1 = class1.GetStatic<AndroidJavaObject>("currentActivity");
-            AndroidJavaObject packageManager = o1.Call<AndroidJavaObject>("getPackageManager", new object[] { });
+            AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+            AndroidJavaObject packageManager = currentActivity.Call<AndroidJavaObject>("getPackageManager", new object[] { });
 
             AndroidJavaObject launchIntent = packageManager.Call<AndroidJavaObject>("getLaunchIntentForPackage", new object[] { app.bundleId });
 
@@ -600,9 +600,9 @@ public class AppInfo
         UnityEngine.Debug.Log("StartAppIfInstalled( " + app.bundleId + " )");
         try
         {
-            AndroidJavaClass class1 = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject o1 = class1.GetStatic<AndroidJavaObject>("currentActivity");
-            AndroidJavaObject packageManager = o1.Call<AndroidJavaObject>("getPackageManager", new object[] { });
+            AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+            AndroidJavaObject packageManager = currentActivity.Call<AndroidJavaObject>("getPackageManager", new object[] { });
 
             AndroidJavaObject launchIntent = packageManager.Call<AndroidJavaObject>("getLaunchIntentForPackage", new object[] { app.bundleId });
 
@@ -615,7 +615,7 @@ public class AppInfo
 
             UnityEngine.Debug.Log("App Installed, starting!");
 
-            o1.Call("startActivity", new object[] { launchIntent });
+            currentActivity.Call("startActivity", new object[] { launchIntent });
 
             UnityEngine.Debug.Log("OK!");
             return true;
