@@ -654,221 +654,221 @@ public class AppInfo
     {
         if (currentAppInfo == null)
         {
-            AppInfo apppInfo;
+            AppInfo appInfo;
 
             // Full versions are stored first so the free entries below can link to them.
-            apppInfo = new AppInfo(ID.PuzzlesForKidsFull, "net.torvotor.PuzzlesForKidsFull");
-            apppInfo.appName = "Puzzles for Kids (FULL)";
-            apppInfo.appleId = "APPLE_APP_ID";
-            apppInfo.wp8AppId = "???";
-            apppInfo.wp10AppId = "???";
-            apppInfo.fullVersionAppInfo = null;
-            apppInfo.websiteLink += "/?app=puzzles";
+            appInfo = new AppInfo(ID.PuzzlesForKidsFull, "net.torvotor.PuzzlesForKidsFull");
+            appInfo.appName = "Puzzles for Kids (FULL)";
+            appInfo.appleId = "APPLE_APP_ID";
+            appInfo.wp8AppId = "???";
+            appInfo.wp10AppId = "???";
+            appInfo.fullVersionAppInfo = null;
+            appInfo.websiteLink += "/?app=puzzles";
 
-            apppInfo.appodealInfo = new AppodealInfo("GooglePlay", "Amazon", "IOS");
-            apppInfo.vkInfo = new SocialNetworkInfo("???");
-            apppInfo.facebookInfo = new SocialNetworkInfo("???");
+            appInfo.appodealInfo = new AppodealInfo("GooglePlay", "Amazon", "IOS");
+            appInfo.vkInfo = new SocialNetworkInfo("???");
+            appInfo.facebookInfo = new SocialNetworkInfo("???");
 
-            apppInfo.googleLVL = "???";
-            apppInfo.googleAnalyticsTrackingCode = "GA_TRACKING_ID";
+            appInfo.googleLVL = "???";
+            appInfo.googleAnalyticsTrackingCode = "GA_TRACKING_ID";
             
             // save
-            appInfoArray[ (int)apppInfo.id ] = apppInfo;
+            appInfoArray[ (int)appInfo.id ] = appInfo;
 
-            apppInfo = new AppInfo(ID.PuzzlesForKids, "net.torvotor.PuzzlesForKids");
-            apppInfo.appName = "Puzzles for Kids";
-            apppInfo.appleId = "APPLE_APP_ID";
-            apppInfo.wp8AppId = "???";
-            apppInfo.wp10AppId = "???";
+            appInfo = new AppInfo(ID.PuzzlesForKids, "net.torvotor.PuzzlesForKids");
+            appInfo.appName = "Puzzles for Kids";
+            appInfo.appleId = "APPLE_APP_ID";
+            appInfo.wp8AppId = "???";
+            appInfo.wp10AppId = "???";
             // Depends on PuzzlesForKidsFull having been saved just above.
-            apppInfo.fullVersionAppInfo = _get(ID.PuzzlesForKidsFull);
-            apppInfo.websiteLink += "/?app=puzzles";
+            appInfo.fullVersionAppInfo = _get(ID.PuzzlesForKidsFull);
+            appInfo.websiteLink += "/?app=puzzles";
 
-            apppInfo.appodealInfo = new AppodealInfo("APPODEAL_APP_KEY", "APPODEAL_APP_KEY", "APPODEAL_APP_KEY");
-            apppInfo.vkInfo = new SocialNetworkInfo("???");
-            apppInfo.facebookInfo = new SocialNetworkInfo("???");
+            appInfo.appodealInfo = new AppodealInfo("APPODEAL_APP_KEY", "APPODEAL_APP_KEY", "APPODEAL_APP_KEY");
+            appInfo.vkInfo = new SocialNetworkInfo("???");
+            appInfo.facebookInfo = new SocialNetworkInfo("???");
 
-            apppInfo.googleLVL = "???";
-            apppInfo.googleAnalyticsTrackingCode = "GA_TRACKING_ID";
+            appInfo.googleLVL = "???";
+            appInfo.googleAnalyticsTrackingCode = "GA_TRACKING_ID";
 
             // save
-            appInfoArray[ (int)apppInfo.id ] = apppInfo;
+            appInfoArray[ (int)appInfo.id ] = appInfo;
 
-            apppInfo = new AppInfo(ID.SaveAnimalsFull, "net.torvotor.SaveAnimalsFull");
-            apppInfo.appName = "Учись читать (полная)";
-            apppInfo.appleId = "APPLE_APP_ID";
-            apppInfo.wp8AppId = "WP8_APP_ID";
-            apppInfo.wp10AppId = "WP10_APP_ID";
-            apppInfo.fullVersionAppInfo = null;
-            apppInfo.websiteLink += "/?app=sa";
+            appInfo = new AppInfo(ID.SaveAnimalsFull, "net.torvotor.SaveAnimalsFull");
+            appInfo.appName = "Учись читать (полная)";
+            appInfo.appleId = "APPLE_APP_ID";
+            appInfo.wp8AppId = "WP8_APP_ID";
+            appInfo.wp10AppId = "WP10_APP_ID";
+            appInfo.fullVersionAppInfo = null;
+            appInfo.websiteLink += "/?app=sa";
 
-            apppInfo.appodealInfo = new AppodealInfo("GooglePlay", "Amazon", "IOS");
-            apppInfo.vkInfo = new SocialNetworkInfo("???");
-            apppInfo.facebookInfo = new SocialNetworkInfo("???");
+            appInfo.appodealInfo = new AppodealInfo("GooglePlay", "Amazon", "IOS");
+            appInfo.vkInfo = new SocialNetworkInfo("???");
+            appInfo.facebookInfo = new SocialNetworkInfo("???");
 
-            apppInfo.googleLVL = "GOOGLE_LVL_PUBLIC_KEY";
-            apppInfo.googleAnalyticsTrackingCode = "GA_TRACKING_ID";
+            appInfo.googleLVL = "GOOGLE_LVL_PUBLIC_KEY";
+            appInfo.googleAnalyticsTrackingCode = "GA_TRACKING_ID";
 
-            appInfoArray[(int)apppInfo.id] = apppInfo;
+            appInfoArray[(int)appInfo.id] = appInfo;
 
-            apppInfo = new AppInfo(ID.SaveAnimalsFree, "net.torvotor.SaveAnimalsFree");
-            apppInfo.appName = "Учись читать, спасай зверей";
-            apppInfo.appleId = "APPLE_APP_ID";
-            apppInfo.wp8AppId = "WP8_APP_ID";
-            apppInfo.wp10AppId = "WP10_APP_ID";
+            appInfo = new AppInfo(ID.SaveAnimalsFree, "net.torvotor.SaveAnimalsFree");
+            appInfo.appName = "Учись читать, спасай зверей";
+            appInfo.appleId = "APPLE_APP_ID";
+            appInfo.wp8AppId = "WP8_APP_ID";
+            appInfo.wp10AppId = "WP10_APP_ID";
             // Depends on SaveAnimalsFull being saved above; moving this block earlier would leave
             // the link null.
-            apppInfo.fullVersionAppInfo = _get(ID.SaveAnimalsFull);
-            apppInfo.websiteLink += "/?app=sa";
+            appInfo.fullVersionAppInfo = _get(ID.SaveAnimalsFull);
+            appInfo.websiteLink += "/?app=sa";
 
-            apppInfo.appodealInfo = new AppodealInfo("GooglePlay", "Amazon", "IOS");
-            apppInfo.vkInfo = new SocialNetworkInfo("???");
-            apppInfo.facebookInfo = new SocialNetworkInfo("???");
+            appInfo.appodealInfo = new AppodealInfo("GooglePlay", "Amazon", "IOS");
+            appInfo.vkInfo = new SocialNetworkInfo("???");
+            appInfo.facebookInfo = new SocialNetworkInfo("???");
 
-            apppInfo.googleLVL = "GOOGLE_LVL_PUBLIC_KEY";
-            apppInfo.googleAnalyticsTrackingCode = "GA_TRACKING_ID";
+            appInfo.googleLVL = "GOOGLE_LVL_PUBLIC_KEY";
+            appInfo.googleAnalyticsTrackingCode = "GA_TRACKING_ID";
 
-            appInfoArray[(int)apppInfo.id] = apppInfo;
+            appInfoArray[(int)appInfo.id] = appInfo;
 
-            apppInfo = new AppInfo(ID.LearnToRead, "net.torvotor.LearnToRead");
-            apppInfo.appName = "Learn to Read & Save the Animals";
-            apppInfo.appleId = "APPLE_APP_ID";
-            apppInfo.wp8AppId = "???";
-            apppInfo.wp10AppId = "???";
-            apppInfo.fullVersionAppInfo = null;
-            apppInfo.websiteLink += "/?app=lr";
+            appInfo = new AppInfo(ID.LearnToRead, "net.torvotor.LearnToRead");
+            appInfo.appName = "Learn to Read & Save the Animals";
+            appInfo.appleId = "APPLE_APP_ID";
+            appInfo.wp8AppId = "???";
+            appInfo.wp10AppId = "???";
+            appInfo.fullVersionAppInfo = null;
+            appInfo.websiteLink += "/?app=lr";
 
-            apppInfo.appodealInfo = new AppodealInfo("GooglePlay", "Amazon", "IOS");
-            apppInfo.vkInfo = new SocialNetworkInfo("???");
-            apppInfo.facebookInfo = new SocialNetworkInfo("???");
+            appInfo.appodealInfo = new AppodealInfo("GooglePlay", "Amazon", "IOS");
+            appInfo.vkInfo = new SocialNetworkInfo("???");
+            appInfo.facebookInfo = new SocialNetworkInfo("???");
 
-            apppInfo.googleLVL = string.Empty;
-            apppInfo.googleAnalyticsTrackingCode = "GA_TRACKING_ID";
+            appInfo.googleLVL = string.Empty;
+            appInfo.googleAnalyticsTrackingCode = "GA_TRACKING_ID";
 
-            appInfoArray[(int)apppInfo.id] = apppInfo;
+            appInfoArray[(int)appInfo.id] = appInfo;
 
-            apppInfo = new AppInfo(ID.LearnAnimalsEx, "net.torvotor.LearnAnimalsEx");
-            apppInfo.appName = "Animals";
-            apppInfo.appleId = "APPLE_APP_ID";
-            apppInfo.wp8AppId = "WP8_APP_ID";
-            apppInfo.wp10AppId = "WP10_APP_ID";
-            apppInfo.fullVersionAppInfo = null;
-            apppInfo.websiteLink += "/?app=a";
+            appInfo = new AppInfo(ID.LearnAnimalsEx, "net.torvotor.LearnAnimalsEx");
+            appInfo.appName = "Animals";
+            appInfo.appleId = "APPLE_APP_ID";
+            appInfo.wp8AppId = "WP8_APP_ID";
+            appInfo.wp10AppId = "WP10_APP_ID";
+            appInfo.fullVersionAppInfo = null;
+            appInfo.websiteLink += "/?app=a";
 
-            apppInfo.appodealInfo = new AppodealInfo("GooglePlay", "Amazon", "IOS");
-            apppInfo.vkInfo = new SocialNetworkInfo("VK_APP_ID");
-            apppInfo.facebookInfo = new SocialNetworkInfo("FACEBOOK_APP_ID");
+            appInfo.appodealInfo = new AppodealInfo("GooglePlay", "Amazon", "IOS");
+            appInfo.vkInfo = new SocialNetworkInfo("VK_APP_ID");
+            appInfo.facebookInfo = new SocialNetworkInfo("FACEBOOK_APP_ID");
 
-            apppInfo.googleLVL = "GOOGLE_LVL_PUBLIC_KEY";
-            apppInfo.googleAnalyticsTrackingCode = "GA_TRACKING_ID";
+            appInfo.googleLVL = "GOOGLE_LVL_PUBLIC_KEY";
+            appInfo.googleAnalyticsTrackingCode = "GA_TRACKING_ID";
 
-            appInfoArray[(int)apppInfo.id] = apppInfo;
+            appInfoArray[(int)appInfo.id] = appInfo;
 
-            apppInfo = new AppInfo(ID.LearnAnimalsExBetaTest, "net.torvotor.LearnAnimalsExBetaTest");
-            apppInfo.appName = "Animals Test";
-            apppInfo.appleId = "?????";
-            apppInfo.wp8AppId = "?????";
-            apppInfo.wp10AppId = "???";
-            apppInfo.fullVersionAppInfo = null;
-            apppInfo.websiteLink += "/?app=a";
+            appInfo = new AppInfo(ID.LearnAnimalsExBetaTest, "net.torvotor.LearnAnimalsExBetaTest");
+            appInfo.appName = "Animals Test";
+            appInfo.appleId = "?????";
+            appInfo.wp8AppId = "?????";
+            appInfo.wp10AppId = "???";
+            appInfo.fullVersionAppInfo = null;
+            appInfo.websiteLink += "/?app=a";
 
-            apppInfo.appodealInfo = new AppodealInfo("GooglePlay", "Amazon", "IOS");
-            apppInfo.vkInfo = new SocialNetworkInfo("VK_APP_ID");
-            apppInfo.facebookInfo = new SocialNetworkInfo("FACEBOOK_APP_ID");
+            appInfo.appodealInfo = new AppodealInfo("GooglePlay", "Amazon", "IOS");
+            appInfo.vkInfo = new SocialNetworkInfo("VK_APP_ID");
+            appInfo.facebookInfo = new SocialNetworkInfo("FACEBOOK_APP_ID");
 
-            apppInfo.googleLVL = "GOOGLE_LVL_PUBLIC_KEY";
-            apppInfo.googleAnalyticsTrackingCode = "???";
+            appInfo.googleLVL = "GOOGLE_LVL_PUBLIC_KEY";
+            appInfo.googleAnalyticsTrackingCode = "???";
 
-            appInfoArray[(int)apppInfo.id] = apppInfo;
+            appInfoArray[(int)appInfo.id] = appInfo;
 
-            apppInfo = new AppInfo(ID.LearnAnimalsFree, "net.torvotor.LearnAnimals");
-            apppInfo.appName = "Animals";
-            apppInfo.appleId = "APPLE_APP_ID";
-            apppInfo.wp8AppId = "WP8_APP_ID";
-            apppInfo.wp10AppId = "WP10_APP_ID";
+            appInfo = new AppInfo(ID.LearnAnimalsFree, "net.torvotor.LearnAnimals");
+            appInfo.appName = "Animals";
+            appInfo.appleId = "APPLE_APP_ID";
+            appInfo.wp8AppId = "WP8_APP_ID";
+            appInfo.wp10AppId = "WP10_APP_ID";
             // Depends on LearnAnimalsEx being saved above.
-            apppInfo.fullVersionAppInfo = _get(ID.LearnAnimalsEx);
-            apppInfo.websiteLink += "/?app=a";
+            appInfo.fullVersionAppInfo = _get(ID.LearnAnimalsEx);
+            appInfo.websiteLink += "/?app=a";
 
-            apppInfo.appodealInfo = new AppodealInfo("APPODEAL_APP_KEY", "Amazon", "IOS");
-            apppInfo.vkInfo = new SocialNetworkInfo("VK_APP_ID");
-            apppInfo.facebookInfo = new SocialNetworkInfo("FACEBOOK_APP_ID");
+            appInfo.appodealInfo = new AppodealInfo("APPODEAL_APP_KEY", "Amazon", "IOS");
+            appInfo.vkInfo = new SocialNetworkInfo("VK_APP_ID");
+            appInfo.facebookInfo = new SocialNetworkInfo("FACEBOOK_APP_ID");
 
-            apppInfo.googleLVL = "GOOGLE_LVL_PUBLIC_KEY";
-            apppInfo.googleAnalyticsTrackingCode = "GA_TRACKING_ID";
+            appInfo.googleLVL = "GOOGLE_LVL_PUBLIC_KEY";
+            appInfo.googleAnalyticsTrackingCode = "GA_TRACKING_ID";
 
-            appInfoArray[(int)apppInfo.id] = apppInfo;
+            appInfoArray[(int)appInfo.id] = appInfo;
 
-            apppInfo = new AppInfo(ID.Nature, "net.torvotor.Nature");
-            apppInfo.appName = "Nature";
-            apppInfo.appleId = "APPLE_APP_ID";
-            apppInfo.wp8AppId = "WP8_APP_ID";
-            apppInfo.wp10AppId = "WP10_APP_ID";
-            apppInfo.fullVersionAppInfo = null;
-            apppInfo.websiteLink += "/?app=nature";
+            appInfo = new AppInfo(ID.Nature, "net.torvotor.Nature");
+            appInfo.appName = "Nature";
+            appInfo.appleId = "APPLE_APP_ID";
+            appInfo.wp8AppId = "WP8_APP_ID";
+            appInfo.wp10AppId = "WP10_APP_ID";
+            appInfo.fullVersionAppInfo = null;
+            appInfo.websiteLink += "/?app=nature";
 
-            apppInfo.appodealInfo = new AppodealInfo("GooglePlay", "Amazon", "IOS");
-            apppInfo.vkInfo = new SocialNetworkInfo("VK_APP_ID");
-            apppInfo.facebookInfo = new SocialNetworkInfo("FACEBOOK_APP_ID");
+            appInfo.appodealInfo = new AppodealInfo("GooglePlay", "Amazon", "IOS");
+            appInfo.vkInfo = new SocialNetworkInfo("VK_APP_ID");
+            appInfo.facebookInfo = new SocialNetworkInfo("FACEBOOK_APP_ID");
 
-            apppInfo.googleLVL = "GOOGLE_LVL_PUBLIC_KEY";
-            apppInfo.googleAnalyticsTrackingCode = "GA_TRACKING_ID";
+            appInfo.googleLVL = "GOOGLE_LVL_PUBLIC_KEY";
+            appInfo.googleAnalyticsTrackingCode = "GA_TRACKING_ID";
 
-            appInfoArray[(int)apppInfo.id] = apppInfo;
+            appInfoArray[(int)appInfo.id] = appInfo;
 
-            apppInfo = new AppInfo(ID.VegeFruits, "net.torvotor.VegeFruits");
-            apppInfo.appName = "VegeFruits";
-            apppInfo.appleId = "APPLE_APP_ID";
-            apppInfo.wp8AppId = "WP8_APP_ID";
-            apppInfo.wp10AppId = "WP10_APP_ID";
+            appInfo = new AppInfo(ID.VegeFruits, "net.torvotor.VegeFruits");
+            appInfo.appName = "VegeFruits";
+            appInfo.appleId = "APPLE_APP_ID";
+            appInfo.wp8AppId = "WP8_APP_ID";
+            appInfo.wp10AppId = "WP10_APP_ID";
             // VegeFruits points at Nature as its full version, so Nature must be stored before
             // this entry.
-            apppInfo.fullVersionAppInfo = _get(ID.Nature);
-            apppInfo.websiteLink += "/?app=vf";
+            appInfo.fullVersionAppInfo = _get(ID.Nature);
+            appInfo.websiteLink += "/?app=vf";
 
-            apppInfo.appodealInfo = new AppodealInfo("APPODEAL_APP_KEY", "APPODEAL_APP_KEY", "IOS");
-            apppInfo.vkInfo = new SocialNetworkInfo("VK_APP_ID");
-            apppInfo.facebookInfo = new SocialNetworkInfo("FACEBOOK_APP_ID");
+            appInfo.appodealInfo = new AppodealInfo("APPODEAL_APP_KEY", "APPODEAL_APP_KEY", "IOS");
+            appInfo.vkInfo = new SocialNetworkInfo("VK_APP_ID");
+            appInfo.facebookInfo = new SocialNetworkInfo("FACEBOOK_APP_ID");
 
-            apppInfo.googleLVL = "GOOGLE_LVL_PUBLIC_KEY";
-            apppInfo.googleAnalyticsTrackingCode = "GA_TRACKING_ID";
+            appInfo.googleLVL = "GOOGLE_LVL_PUBLIC_KEY";
+            appInfo.googleAnalyticsTrackingCode = "GA_TRACKING_ID";
 
-            appInfoArray[(int)apppInfo.id] = apppInfo;
+            appInfoArray[(int)appInfo.id] = appInfo;
 
-            apppInfo = new AppInfo(ID.HumanWorld, "net.torvotor.HumanWorld");
-            apppInfo.appName = "Human World";
-            apppInfo.appleId = "APPLE_APP_ID";
-            apppInfo.wp8AppId = "WP8_APP_ID";
-            apppInfo.wp10AppId = "WP10_APP_ID";
-            apppInfo.fullVersionAppInfo = null;
-            apppInfo.websiteLink += "/?app=hw";
+            appInfo = new AppInfo(ID.HumanWorld, "net.torvotor.HumanWorld");
+            appInfo.appName = "Human World";
+            appInfo.appleId = "APPLE_APP_ID";
+            appInfo.wp8AppId = "WP8_APP_ID";
+            appInfo.wp10AppId = "WP10_APP_ID";
+            appInfo.fullVersionAppInfo = null;
+            appInfo.websiteLink += "/?app=hw";
 
-            apppInfo.appodealInfo = new AppodealInfo("GooglePlay", "Amazon", "IOS");
-            apppInfo.vkInfo = new SocialNetworkInfo("VK_APP_ID");
-            apppInfo.facebookInfo = new SocialNetworkInfo("FACEBOOK_APP_ID");
+            appInfo.appodealInfo = new AppodealInfo("GooglePlay", "Amazon", "IOS");
+            appInfo.vkInfo = new SocialNetworkInfo("VK_APP_ID");
+            appInfo.facebookInfo = new SocialNetworkInfo("FACEBOOK_APP_ID");
 
-            apppInfo.googleLVL = "GOOGLE_LVL_PUBLIC_KEY";
-            apppInfo.googleAnalyticsTrackingCode = "GA_TRACKING_ID";
+            appInfo.googleLVL = "GOOGLE_LVL_PUBLIC_KEY";
+            appInfo.googleAnalyticsTrackingCode = "GA_TRACKING_ID";
 
-            appInfoArray[(int)apppInfo.id] = apppInfo;
+            appInfoArray[(int)appInfo.id] = appInfo;
 
-            apppInfo = new AppInfo(ID.Transport, "net.torvotor.Transport");
-            apppInfo.appName = "Cars";
-            apppInfo.appleId = "APPLE_APP_ID";
-            apppInfo.wp8AppId = "WP8_APP_ID";
-            apppInfo.wp10AppId = "WP10_APP_ID";
+            appInfo = new AppInfo(ID.Transport, "net.torvotor.Transport");
+            appInfo.appName = "Cars";
+            appInfo.appleId = "APPLE_APP_ID";
+            appInfo.wp8AppId = "WP8_APP_ID";
+            appInfo.wp10AppId = "WP10_APP_ID";
             // Transport points at HumanWorld, so HumanWorld must be stored before this entry.
-            apppInfo.fullVersionAppInfo = _get(ID.HumanWorld);
-            apppInfo.websiteLink += "/?app=cars";
+            appInfo.fullVersionAppInfo = _get(ID.HumanWorld);
+            appInfo.websiteLink += "/?app=cars";
 
-            apppInfo.appodealInfo = new AppodealInfo("APPODEAL_APP_KEY", "Amazon", "IOS");
-            apppInfo.vkInfo = new SocialNetworkInfo("VK_APP_ID");
-            apppInfo.facebookInfo = new SocialNetworkInfo("FACEBOOK_APP_ID");
+            appInfo.appodealInfo = new AppodealInfo("APPODEAL_APP_KEY", "Amazon", "IOS");
+            appInfo.vkInfo = new SocialNetworkInfo("VK_APP_ID");
+            appInfo.facebookInfo = new SocialNetworkInfo("FACEBOOK_APP_ID");
 
-            apppInfo.googleLVL = "GOOGLE_LVL_PUBLIC_KEY";
-            apppInfo.googleAnalyticsTrackingCode = "GA_TRACKING_ID";
+            appInfo.googleLVL = "GOOGLE_LVL_PUBLIC_KEY";
+            appInfo.googleAnalyticsTrackingCode = "GA_TRACKING_ID";
 
-            appInfoArray[(int)apppInfo.id] = apppInfo;
+            appInfoArray[(int)appInfo.id] = appInfo;
 
             // This line alone decides which app is running; every static accessor returns data for
             // this entry.

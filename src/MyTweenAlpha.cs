@@ -44,9 +44,9 @@ public class MyTweenAlpha : UITweener
 
 	override protected void OnUpdate (float factor, bool isFinished) { alpha = Mathf.Lerp(from, to, factor); }
 	
-	public static MyTweenAlpha Begin(GameObject go, float duration, float fromAlfa, float toAlpha) {
+	public static MyTweenAlpha Begin(GameObject go, float duration, float fromAlpha, float toAlpha) {
 		MyTweenAlpha comp = UITweener.Begin<MyTweenAlpha>(go, duration);
-		comp.from = fromAlfa;
+		comp.from = fromAlpha;
 		comp.to = toAlpha;
 
 		// A zero or negative duration jumps straight to the end value and stops the tween.
