@@ -231,10 +231,7 @@ public class AppInfo
     {
         get
         {
-            ID i = id;
-
-            
-            switch (i)
+            switch (id)
             {
                 case ID.LearnToRead:
                     return true;
@@ -322,10 +319,9 @@ public class AppInfo
         {
             CheckAppInfo();
 
-            string res = appNameExt;
             char[] trim = new char[] { ' ', '.' };
 
-            return "torvotor-" + res.Trim(trim);
+            return "torvotor-" + appNameExt.Trim(trim);
         }
     }
 

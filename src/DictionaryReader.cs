@@ -69,7 +69,7 @@ public class DictionaryReader {
 			if (split.Length == 2)
 			{
 				string key = split[0].Trim();
-				string val = split[1].Trim().Replace("\\n", "\n"); ;
+				string val = split[1].Trim().Replace("\\n", "\n");
 				dict[key] = val;
 			}
 		}
@@ -93,7 +93,7 @@ public class DictionaryReader {
 			if (split.Length == 2)
 			{
 				string key = split[0].Trim();
-				string val = split[1].Trim().Replace("\\n", "\n"); ;
+				string val = split[1].Trim().Replace("\\n", "\n");
 
 				float floatValue;
 				// Unparsable values are skipped. InvariantCulture makes '.' the decimal point

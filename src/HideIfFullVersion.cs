@@ -6,8 +6,7 @@ public class HideIfFullVersion : MonoBehaviour {
 	
 	void Awake() {
 		if (!uit) {
-			var trans = transform;
-			uit = trans.GetComponent <UITexture>();
+			uit = transform.GetComponent <UITexture>();
 		}
 	}
 	

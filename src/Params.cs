@@ -28,8 +28,7 @@ public class Params {
 		if (paramsInstance.dict.ContainsKey (key)) {
 			if (paramsInstance.dict[key] is T)
 			{
-				T value = (T) paramsInstance.dict [key];
-				return value;
+				return (T) paramsInstance.dict [key];
 			}
 			else {
 				throw new MissingReferenceException ("Param: Invalid type for key: " + key);

@@ -8,8 +8,7 @@ namespace ExtensionMethods {
 		/// logged.
 		/// </summary>
 		public static void LogFormat(this UnityEngine.Debug d, string format, params object[] args) {
-      		string s = System.String.Format(format, args);
-      		UnityEngine.Debug.Log (s);
+      		UnityEngine.Debug.Log (System.String.Format(format, args));
    		}
 	}
 }
