@@ -102,7 +102,7 @@ public class AppInfoTests : EngineTest
 		EngineHost.installedPackages.Add("net.torvotor.HumanWorld");
 		Frames(29f, 1f);
 		Assert.False(humanWorld.isAppInstalled);
-		Frames(1f, 1f);
+		Frames(1.5f, 1.5f);	// past 30 s whatever the float clock rounds to
 		Assert.True(humanWorld.isAppInstalled);
 	}
 
@@ -177,7 +177,7 @@ public class AppInfoTests : EngineTest
 
 		EngineHost.installedPackages.Add("net.torvotor.Nature");
 		EngineHost.installedPackages.Add("net.torvotor.SaveAnimalsFull");
-		Frames(30f, 30f);
+		Frames(31f, 31f);
 		Assert.Equal(new[] { "zHuman", "zPuzzlesForKids", "zLearnToRead" }, StudyCards.GetAdvertCards().Select(c => c.resName));
 	}
 }

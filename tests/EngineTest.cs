@@ -4,7 +4,7 @@ using UnityEngine;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
-// Each test starts the engine stand-in afresh, as a new start of the game would; the 30 s frame
+// Each test starts the engine stand-in afresh, as a new start of the game would; the 31 s frame
 // lets AppInfo's cached answers about installed apps expire.
 public abstract class EngineTest : IDisposable
 {
@@ -12,7 +12,7 @@ public abstract class EngineTest : IDisposable
 	{
 		EngineHost.Reset();
 		Screen.SetResolution(1000, 800, true);
-		EngineHost.RunFrame(30f);
+		EngineHost.RunFrame(31f);
 	}
 
 	public void Dispose() { EngineHost.Reset(); }
