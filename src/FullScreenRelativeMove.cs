@@ -31,12 +31,12 @@ public class FullScreenRelativeMove : MonoBehaviour
 
     void Update()
     {
-        int _v = mirrorHorizontal ? -1 : 1;
-        int _h = mirrorVertical ? -1 : 1;
+        int _signX = mirrorHorizontal ? -1 : 1;
+        int _signY = mirrorVertical ? -1 : 1;
 
         // The mirror and flip flags are packed into z so that toggling one also counts as a
         // change. For example, no mirroring and no flip give 1 + 2 + 8 = 11.
-        relativePos.z = _v + (_h << 1) + ((flipXY ? 0 : 1) << 3);
+        relativePos.z = _signX + (_signY << 1) + ((flipXY ? 0 : 1) << 3);
         if (relativePos != relativePosSaved)
         {
             relativePosSaved = relativePos;
@@ -45,8 +45,8 @@ public class FullScreenRelativeMove : MonoBehaviour
 
             // relativePos is in percent of the screen. For example, x = 50 on a 1024-pixel-wide
             // screen with adjustment 1 gives 512 local units.
-            localPosSaved.x = _v * (flipXY ? relativePos.y : relativePos.x) * Screen.width * _pixelSizeAdjustment / 100f;
-            localPosSaved.y = _h * (flipXY ? relativePos.x : relativePos.y) * Screen.height * _pixelSizeAdjustment / 100f;
+            localPosSaved.x = _signX * (flipXY ? relativePos.y : relativePos.x) * Screen.width * _pixelSizeAdjustment / 100f;
+            localPosSaved.y = _signY * (flipXY ? relativePos.x : relativePos.y) * Screen.height * _pixelSizeAdjustment / 100f;
             localPosSaved.z = trans.localPosition.z;
 
             if (zeroObject)
@@ -70,8 +70,8 @@ public class FullScreenRelativeMove : MonoBehaviour
             _relPos -= zeroPoint;
 
             float _pixelSizeAdjustment = UIRoot.GetPixelSizeAdjustment(gameObject);
-            relativePosSaved.x = _v * (flipXY ? _relPos.y : _relPos.x) * 100f / Screen.width / _pixelSizeAdjustment;
-            relativePosSaved.y = _h * (flipXY ? _relPos.x : _relPos.y) * 100f / Screen.height / _pixelSizeAdjustment;
+            relativePosSaved.x = _signX * (flipXY ? _relPos.y : _relPos.x) * 100f / Screen.width / _pixelSizeAdjustment;
+            relativePosSaved.y = _signY * (flipXY ? _relPos.x : _relPos.y) * 100f / Screen.height / _pixelSizeAdjustment;
             relativePos = relativePosSaved;
         }
     }

@@ -142,13 +142,13 @@ public class MyFacebook : MonoBehaviour {
 	private void FbFeedAward() {
 		// Spaces in the resource path become hyphens, e.g. "Animals/Wild Cats" ends in
 		// "Animals/Wild-Cats.png".
-		string appLinkUri = "http://awards.example/awards/fb/" + currentCardSetInfo.resourcePath.Replace(" ", "-")
+		string pictureLink = "http://awards.example/awards/fb/" + currentCardSetInfo.resourcePath.Replace(" ", "-")
 			+ ".png";
 		// websiteLink must already hold a query string, since this appends with '&'. The value is
 		// centiseconds since start, e.g. 12.345 s gives &fb=1234.
-		string html = AppInfo.CurrentAppInfo.websiteLink + "&fb=" + (int)(Time.realtimeSinceStartup * 100);
-		Debug.Log ("FbFeedAward() awardLink == " + appLinkUri);
-		SendFacebookLink(html, appLinkUri, Language.Get("AWARD_HEADER"), "http://awards.example", awardText);
+		string link = AppInfo.CurrentAppInfo.websiteLink + "&fb=" + (int)(Time.realtimeSinceStartup * 100);
+		Debug.Log ("FbFeedAward() awardLink == " + pictureLink);
+		SendFacebookLink(link, pictureLink, Language.Get("AWARD_HEADER"), "http://awards.example", awardText);
 	}
 	
 	// Update is called once per frame
