@@ -62,15 +62,15 @@ public class SceneTests : EngineTest
 	[Fact]
 	public void ADelayedLoadWaitsItsScaledDelay()
 	{
-		Build("delayed", go => { LoadLevelDelayed d = go.AddComponent<LoadLevelDelayed>(); d.delay = 1f; d.scene = 3; });
+		Build("delayed", go => { LoadLevelDelayed d = go.AddComponent<LoadLevelDelayed>(); d.delay = 1f; d.scene = Levels.About; });
 		Time.timeScale = 0f;
 		Frames(2f);
-		Assert.Equal(0, Scene);
+		Assert.Equal(Levels.MainMenu, Scene);
 		Time.timeScale = 1f;
 		Frames(0.9f);
-		Assert.Equal(0, Scene);
+		Assert.Equal(Levels.MainMenu, Scene);
 		Frames(0.2f);
-		Assert.Equal(3, Scene);
+		Assert.Equal(Levels.About, Scene);
 	}
 
 	[Fact]
@@ -84,16 +84,16 @@ public class SceneTests : EngineTest
 			LoadSceneFade fade = go.AddComponent<LoadSceneFade>();
 			fade.canvasToDelete = go;
 			fade.canvasGroup = group;
-			fade.scene = 2;
+			fade.scene = Levels.Exam;
 			fade.duration = 0.5f;
 		});
 		Frames(0.25f);
 		Assert.InRange(group.alpha, 0.4f, 0.7f);
 		Frames(0.35f);
 		Assert.Equal(1f, group.alpha);
-		Assert.Equal(0, Scene);
+		Assert.Equal(Levels.MainMenu, Scene);
 		Frames(0.8f);
-		Assert.Equal(2, Scene);
+		Assert.Equal(Levels.Exam, Scene);
 		Assert.False(old);
 		Assert.True(overlay);
 		Assert.InRange(group.alpha, 0.01f, 0.99f);
